@@ -5,8 +5,10 @@ using UnityEngine.EventSystems;
 public class speedUp : MonoBehaviour, IPointerDownHandler
 {
 	public GameObject myButton;
+	public GameObject GameManager;
 
     public void OnPointerDown(PointerEventData eventData)
     {
+		GameManager.GetComponent<mainCharatcherSpeed>().SpeedUp();
     }
 }
