@@ -36,7 +36,7 @@ public class mainCharatcherSpeed : MonoBehaviour
 	{
 		if(speedUp)
 		{
-			if(anim.speed < 1.3)
+			if(anim.speed < 1.3f)
 			{
 				anim.speed += slowing_speed;
 			}
